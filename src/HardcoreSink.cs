@@ -5,11 +5,8 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.Storage;
 namespace Hardcore_Sinkopation
 {
 	/// <summary>
@@ -199,7 +196,7 @@ namespace Hardcore_Sinkopation
                     }
                     //  This leads to the creation of notes. Only happens after the intro has been 
                     //  done.
-                    if (gameTime.TotalRealTime.TotalSeconds > WAITTIME)
+                    if (gameTime.TotalGameTime.TotalSeconds > WAITTIME)
                     {
                         if (frameCounter % 20 == 0)
                         {
@@ -283,7 +280,7 @@ namespace Hardcore_Sinkopation
                     IsMouseVisible = false;
 
                     GraphicsDevice.Clear(Color.Black);
-                    spriteBatch.Begin();
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
                     backgroundManager.Draw(spriteBatch);
 
@@ -318,7 +315,7 @@ namespace Hardcore_Sinkopation
                     IsMouseVisible = true;
 
                     GraphicsDevice.Clear(Color.Black);
-                    spriteBatch.Begin();
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
 
                     // Menu input is handled in Draw, so Play and Exit take effect on a draw frame.
                     menu.Update(spriteBatch, font);
@@ -469,7 +466,7 @@ namespace Hardcore_Sinkopation
         /// Parses "r,g,b" or "r,g,b,a", each 0 to 255; alpha defaults to 255. Fewer than three
         /// fields throw, and fields past the fourth are ignored.
         /// </summary>
-        private Microsoft.Xna.Framework.Graphics.Color strToColor(string color)
+        private Color strToColor(string color)
         {
             String[] cols = color.Split(',');
             byte r = (byte)Convert.ToInt32(cols[0]);

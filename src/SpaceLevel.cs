@@ -38,7 +38,7 @@ namespace Hardcore_Sinkopation
             // Pulse(1) resets the strength to 100, so SetStrength(200) must come after it to
             // stick.
             handcoreSinkGame.fullscreen_flash.Pulse(1);
-            handcoreSinkGame.fullscreen_flash.Fill = new Microsoft.Xna.Framework.Graphics.Color(0, 0, 0);
+            handcoreSinkGame.fullscreen_flash.Fill = new Color(0, 0, 0);
             handcoreSinkGame.fullscreen_flash.SetStrength(200);
             if (!loaded)
             {
@@ -58,14 +58,14 @@ namespace Hardcore_Sinkopation
         {
             // The fill is set before Pulse so the flash starts in the new colour; green marks a
             // pickup and red an obstacle.
-            handcoreSinkGame.fullscreen_flash.Fill = new Microsoft.Xna.Framework.Graphics.Color(0, 255, 0);
+            handcoreSinkGame.fullscreen_flash.Fill = new Color(0, 255, 0);
             handcoreSinkGame.fullscreen_flash.Pulse(12);
             return base.spawnCollectable(pos, speed);
         }
 
         public override Obstacle spawnObstacle(Vector2 pos, float speed)
         {
-            handcoreSinkGame.fullscreen_flash.Fill = new Microsoft.Xna.Framework.Graphics.Color(255, 0, 0);
+            handcoreSinkGame.fullscreen_flash.Fill = new Color(255, 0, 0);
             handcoreSinkGame.fullscreen_flash.Pulse(12);
             return base.spawnObstacle(pos, speed);
         }
