@@ -55,6 +55,7 @@ namespace Hardcore_Sinkopation
                 lastY = lastAdded.y;
 
             introIndex = 0;
+            loopIndex = 0;
             // Fills only the empty slots; tiles already on screen stay, so a new source takes over
             // gradually.
             if (screenList.Count < BACKGROUNDCOUNT)
@@ -71,8 +72,7 @@ namespace Hardcore_Sinkopation
                 Random rgen = new Random();
                 while (screenList.Count < BACKGROUNDCOUNT)
                 {
-                    // An empty loopList throws here. loopIndex is not reset on a source change, so
-                    // it can be past the new list's end.
+                    // An empty loopList throws here.
                     Background temp2 = new Background(source.loopList[loopIndex++]);
                     if (loopIndex >= source.loopList.Count)
                         loopIndex = 0;

@@ -47,13 +47,13 @@ namespace Hardcore_Sinkopation
             if (currentScore >= TargetScore)
             {
                 newLevel = new PsychedelicLevel(handcoreSinkGame);
-                newLevel.LoadFromXMLFile(System.IO.Directory.GetCurrentDirectory() + "\\Levels\\pyschedelic.xml");
+                newLevel.LoadFromXMLFile(System.IO.Directory.GetCurrentDirectory() + "//Levels//pyschedelic.xml");
             }
             else
             {
                 // stay in level and reset the map.
                 newLevel = new MonsterLevel(handcoreSinkGame);
-                newLevel.LoadFromXMLFile(System.IO.Directory.GetCurrentDirectory() + "\\Levels\\monster.xml");
+                newLevel.LoadFromXMLFile(System.IO.Directory.GetCurrentDirectory() + "//Levels//monster.xml");
             }
             handcoreSinkGame.ChangeLevel(newLevel);
         }
