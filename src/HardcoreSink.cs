@@ -307,6 +307,10 @@ namespace Hardcore_Sinkopation
 
                     fullscreen_flash.Draw(spriteBatch);
                     fullscreen_pulse.Draw(spriteBatch);
+                    playfield_flash.Draw(spriteBatch);
+                    playfield_pulse.Draw(spriteBatch);
+                    fullscreen_overlay.Draw(spriteBatch);
+                    playfield_overlay.Draw(spriteBatch);
 
 
                     spriteBatch.End();
@@ -393,9 +397,9 @@ namespace Hardcore_Sinkopation
         private void DoFullscreenFlash(string color)
         {
             fullscreen_flash.Fill = strToColor(color);
-            fullscreen_flash.SetStrength(255);
 
             fullscreen_flash.Pulse(1.0f);
+            fullscreen_flash.SetStrength(255);
             fullscreen_flash.SetSpeed(32);
         }
 
