@@ -183,6 +183,7 @@ namespace Hardcore_Sinkopation
                     levelInformation.Add(time, data);
                 }
             }
+            noteCounter = levelInformation.Count;
             return true;
         }
         /// <summary>
