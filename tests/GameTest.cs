@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using Hardcore_Sinkopation;
 using Xunit;
@@ -24,6 +25,12 @@ namespace Hardcore_Sinkopation.Tests
         public void Dispose()
         {
             game.Dispose();
+        }
+
+        protected Level Load(Level level, string file)
+        {
+            level.LoadFromXMLFile(Directory.GetCurrentDirectory() + "//Levels//" + file);
+            return level;
         }
 
         protected T Field<T>(object owner, string name)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Hardcore_Sinkopation;
 using Microsoft.Xna.Framework;
 using Xunit;
@@ -62,8 +61,7 @@ namespace Hardcore_Sinkopation.Tests
         [InlineData("Psychedelic", "pyschedelic.xml")]
         public void CollectableLowInThePlayersLaneJumpsOneLane(string name, string file)
         {
-            Level level = Make(name);
-            level.LoadFromXMLFile(Directory.GetCurrentDirectory() + "//Levels//" + file);
+            Level level = Load(Make(name), file);
             level.Update(3);
             Collectable c = Assert.IsType<Collectable>(game.DisplayList[0]);
             Assert.Equal(1, c.Track);

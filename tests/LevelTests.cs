@@ -1,4 +1,3 @@
-using System.IO;
 using Hardcore_Sinkopation;
 using Microsoft.Xna.Framework;
 using Xunit;
@@ -7,12 +6,6 @@ namespace Hardcore_Sinkopation.Tests
 {
     public class LevelTests : GameTest
     {
-        private Level Load(Level level, string file)
-        {
-            level.LoadFromXMLFile(Directory.GetCurrentDirectory() + "//Levels//" + file);
-            return level;
-        }
-
         [Fact]
         public void SkyNotesSpawnInTheirColumnAboveTheScreen()
         {
