@@ -78,12 +78,12 @@ namespace Hardcore_Sinkopation
 
         public void Dark(uint tone)
         {
-            this.PlayActual(tone, this.bright);
+            this.PlayActual(tone, this.dark);
         }
 
         public void Bright(uint tone)
         {
-            this.PlayActual(tone, this.dark);
+            this.PlayActual(tone, this.bright);
         }
 
         /// <summary>

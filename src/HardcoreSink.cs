@@ -16,7 +16,7 @@ namespace Hardcore_Sinkopation
 	public class HardcoreSink : Game
 	{
         /// <summary>
-        /// Number of seconds of real time since start before the level clock runs, leaving room for
+        /// Number of seconds of game time since Play before the level clock runs, leaving room for
         /// the intro.
         /// </summary>
         public static int WAITTIME = 5;
@@ -31,6 +31,7 @@ namespace Hardcore_Sinkopation
         private FretBar fretBar;
         private int levelTime;
         private int frameCounter;
+        private double playStartTime;
 
         private bool loaded;
 
@@ -196,7 +197,7 @@ namespace Hardcore_Sinkopation
                     }
                     //  This leads to the creation of notes. Only happens after the intro has been 
                     //  done.
-                    if (gameTime.TotalGameTime.TotalSeconds > WAITTIME)
+                    if (gameTime.TotalGameTime.TotalSeconds - playStartTime > WAITTIME)
                     {
                         if (frameCounter % 20 == 0)
                         {
@@ -331,6 +332,7 @@ namespace Hardcore_Sinkopation
                     if (menu.CurrentScreen.ReturnAction == MenuAction.Play)
                     {
                         currentState = GameState.Play;
+                        playStartTime = gameTime.TotalGameTime.TotalSeconds;
                         audio.StartLevel();
                     }
                     spriteBatch.End();
@@ -478,7 +480,7 @@ namespace Hardcore_Sinkopation
             byte b = (byte)Convert.ToInt32(cols[2]);
             byte a = (byte)255;
 
-            if (cols.Length == 4)
+            if (cols.Length >= 4)
                 a = (byte)Convert.ToInt32(cols[3]);
 
             return new Color(r, g, b, a);

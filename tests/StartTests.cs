@@ -1,3 +1,5 @@
+using System;
+using System.Reflection;
 using Hardcore_Sinkopation;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
@@ -35,6 +37,23 @@ namespace Hardcore_Sinkopation.Tests
             Assert.Null(menu.CurrentScreen.ReturnMenu);
             Assert.Equal(MenuAction.None, menu.CurrentScreen.ReturnAction);
             Assert.Same(menu.GetScreen("Main"), menu.CurrentScreen);
+        }
+
+        [Fact]
+        public void LevelClockWaitsFromPlayNotFromStart()
+        {
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            // As Draw does when Play is clicked a minute after the start.
+            typeof(HardcoreSink).GetField("currentState", flags).SetValue(game, GameState.Play);
+            typeof(HardcoreSink).GetField("playStartTime", flags).SetValue(game, 60.0);
+            MethodInfo update = typeof(HardcoreSink).GetMethod("Update", flags);
+
+            for (int i = 0; i < 20; i++)
+                update.Invoke(game, new object[] { new GameTime(TimeSpan.FromSeconds(64), TimeSpan.FromMilliseconds(16)) });
+            Assert.Equal(0, Field<int>(game, "levelTime"));
+            for (int i = 0; i < 20; i++)
+                update.Invoke(game, new object[] { new GameTime(TimeSpan.FromSeconds(66), TimeSpan.FromMilliseconds(16)) });
+            Assert.Equal(1, Field<int>(game, "levelTime"));
         }
     }
 }
