@@ -60,8 +60,8 @@ namespace Hardcore_Sinkopation
 
         public override void Update(int gameTime)
         {
-            // A fresh Random on every frame; instances created in quick succession can share a
-            // time-based seed and repeat their draws.
+            // A fresh Random on every frame; on .NET each one takes its own random seed, not the
+            // clock, so frames don't repeat their draws.
             Random rgen = new System.Random();
             // A bit hacky, but if it works, it works
             foreach (AISystem mob in AIHandlers)

@@ -47,8 +47,8 @@ namespace Hardcore_Sinkopation
         /// </summary>
         public override void Update(int gameTime)
         {
-            // A new Random every frame is seeded from the clock, so instances created close
-            // together can repeat the same values.
+            // A new Random every frame; on .NET each one takes its own random seed, not the clock,
+            // so instances created close together don't repeat the same values.
             Random rand = new Random();
             foreach (AISystem ai in AIHandlers)
             {
