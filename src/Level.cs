@@ -45,8 +45,7 @@ namespace Hardcore_Sinkopation
         }
 
         /// <summary>
-        /// These index a comma-separated line in the text format, but LoadFromTextFile indexes the
-        /// fields directly by number.
+        /// These index a comma-separated line in the text format.
         /// </summary>
         private const int TIMECOLUMN = 0;
         private const int TYPECOLUMN = 1;
@@ -174,11 +173,11 @@ namespace Hardcore_Sinkopation
 
                     string[] array = line.Split(',');
 
-                    int time                 = int.Parse(array[0]);
+                    int time                 = int.Parse(array[TIMECOLUMN]);
                     LevelData data = new LevelData();
-                    data.Type               = (GameObjectType)int.Parse(array[1]);
-                    data.Speed              = float.Parse(array[3]);
-                    data.TrackColumn = int.Parse(array[2]);
+                    data.Type               = (GameObjectType)int.Parse(array[TYPECOLUMN]);
+                    data.Speed              = float.Parse(array[SPEEDCOLUMN]);
+                    data.TrackColumn = int.Parse(array[POSITIONCOLUMN]);
 
                     levelInformation.Add(time, data);
                 }
