@@ -34,9 +34,9 @@ namespace Hardcore_Sinkopation
         {
             get
             {
-                // 340 is the left edge of the lane area, the same offset the player and overlay
-                // use.
-                return new Rectangle(340, y, texture.Width, texture.Height);
+                // COLUMNSTART is the left edge of the lane area, the same offset the player and
+                // overlay use.
+                return new Rectangle(Level.COLUMNSTART, y, texture.Width, texture.Height);
             }
         }
     }

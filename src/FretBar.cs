@@ -13,8 +13,8 @@ namespace Hardcore_Sinkopation
         {
             // Placed at the back buffer height, 800 with the game's settings, so its top edge lies
             // on the bottom of the screen.
-            Position          = new Vector2(340, graphics.PreferredBackBufferHeight);
-            // 600 wide from x 340 spans the five 100-pixel columns, which is COLUMNSTART to
+            Position          = new Vector2(Level.COLUMNSTART, graphics.PreferredBackBufferHeight);
+            // 600 wide from x 340 spans the six 100-pixel columns, which is COLUMNSTART to
             // COLUMNEND.
             BoundingBox = new Rectangle((int)Position.X,(int)Position.Y,600,10);
         }

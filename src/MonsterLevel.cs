@@ -83,12 +83,12 @@ namespace Hardcore_Sinkopation
                             {
                                 // One lane is 100 pixels wide, matching the player's 340 + track *
                                 // 100 layout, so Position and Track must change together.
-                                mob.Handle.Position += new Vector2(100, 0);
+                                mob.Handle.Position += new Vector2(COLUMNWIDTH, 0);
                                 temp.Track += 1;
                             }
                             else
                             {
-                                mob.Handle.Position -= new Vector2(100, 0);
+                                mob.Handle.Position -= new Vector2(COLUMNWIDTH, 0);
                                 temp.Track -= 1;
                             }
                         }
@@ -97,13 +97,13 @@ namespace Hardcore_Sinkopation
                             //is either at beginning or end, go other way
                             if (temp.Track == 0)
                             {
-                                mob.Handle.Position += new Vector2(100, 0);
+                                mob.Handle.Position += new Vector2(COLUMNWIDTH, 0);
                                 temp.Track += 1;
 
                             }
                             else
                             {
-                                mob.Handle.Position -= new Vector2(100, 0);
+                                mob.Handle.Position -= new Vector2(COLUMNWIDTH, 0);
                                 temp.Track -= 1;
 
                             }

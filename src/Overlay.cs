@@ -29,7 +29,7 @@ namespace Hardcore_Sinkopation
             if (fullscreen)
                 rect = new Rectangle(0, 0, graphics.PreferredBackBufferWidth, graphics.PreferredBackBufferHeight);
             else
-                rect = new Rectangle(340, 0, 600, graphics.PreferredBackBufferHeight);
+                rect = new Rectangle(Level.COLUMNSTART, 0, 600, graphics.PreferredBackBufferHeight);
 
             repeat = _repeat;
 

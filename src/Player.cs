@@ -97,7 +97,7 @@ namespace Hardcore_Sinkopation
                         waiting_on_key_release = Keys.Left;
                         current_track--;
                         // Position is derived from the lane: track 3 gives x 640.
-                        position.X = 340 + (current_track * 100);
+                        position.X = Level.COLUMNSTART + (current_track * Level.COLUMNWIDTH);
                     }
 
                 }
@@ -109,7 +109,7 @@ namespace Hardcore_Sinkopation
                     {
                         waiting_on_key_release = Keys.Right;
                         current_track++;
-                        position.X = 340 + (current_track * 100);
+                        position.X = Level.COLUMNSTART + (current_track * Level.COLUMNWIDTH);
 
                     }
 
@@ -122,7 +122,7 @@ namespace Hardcore_Sinkopation
                 KeyboardState keyState = Keyboard.GetState();
 
                 // Slides 5 pixels per frame, limited to x 340 to 840.
-                if (keyState.IsKeyDown(Keys.Left) && position.X > 340)
+                if (keyState.IsKeyDown(Keys.Left) && position.X > Level.COLUMNSTART)
                 {
                     position.X = position.X - 5;
                 }
@@ -134,7 +134,7 @@ namespace Hardcore_Sinkopation
 
                 // Lane is the floor of the offset divided by 100: x 455 gives lane 1. At x 840 it
                 // is 5, and the maximum reachable x is 844, which is still lane 5.
-                current_track = (uint)(((position.X - 340) / 100));
+                current_track = (uint)((position.X - Level.COLUMNSTART) / Level.COLUMNWIDTH);
             }
             boundingBox.X = (int)position.X;
             boundingBox.Y = (int)position.Y;

@@ -65,23 +65,23 @@ namespace Hardcore_Sinkopation
                         // time.
                         if (rand.Next(10) > 5)
                         {
-                            ai.Handle.Position += new Vector2(100, 0);
+                            ai.Handle.Position += new Vector2(COLUMNWIDTH, 0);
                             ((Collectable)ai.Handle).Track += 1;
                         }
                         else
                         {
-                            ai.Handle.Position -= new Vector2(100, 0);
+                            ai.Handle.Position -= new Vector2(COLUMNWIDTH, 0);
                             ((Collectable)ai.Handle).Track -= 1;
                         }
                     }
                     else if (((Collectable)ai.Handle).Track == 0)
                     {
-                        ai.Handle.Position += new Vector2(100, 0);
+                        ai.Handle.Position += new Vector2(COLUMNWIDTH, 0);
                         ((Collectable)ai.Handle).Track += 1;
                     }
                     else
                     {
-                        ai.Handle.Position -= new Vector2(100, 0);
+                        ai.Handle.Position -= new Vector2(COLUMNWIDTH, 0);
                         ((Collectable)ai.Handle).Track -= 1;
                     }
                    
