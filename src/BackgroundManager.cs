@@ -69,7 +69,6 @@ namespace Hardcore_Sinkopation
                     lastAdded = temp;
                     sourceCount++;
                 }
-                Random rgen = new Random();
                 while (screenList.Count < BACKGROUNDCOUNT)
                 {
                     // An empty loopList throws here.
@@ -131,7 +130,6 @@ namespace Hardcore_Sinkopation
             }
             else
             {
-                Random rgen = new Random();
                 Background temp = new Background(source.loopList[loopIndex++]);
                 if (loopIndex >= source.loopList.Count)
                     loopIndex = 0;

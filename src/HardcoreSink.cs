@@ -144,8 +144,7 @@ namespace Hardcore_Sinkopation
 			// Player cannot be the first stage.
 			currentLevel = new SkyLevel(this);
             currentLevel.LoadFromXMLFile(Directory.GetCurrentDirectory()+"//Levels//sky.xml");
-            string[] test = new string[] { "Player", "hit" };
-			player       = new Player(Content, test);
+			player       = new Player(Content, new string[] { "Player", "hit" });
 
             player.Position = new Vector2(440, graphics.PreferredBackBufferHeight - 100);
             fretBar = new FretBar(graphics);
@@ -429,17 +428,15 @@ namespace Hardcore_Sinkopation
             // For painting overlays, we allow the user to specify both the fill color and the 
             // alpha channel (a). We ignore this normally for pulse and flash.
             Color temp = strToColor(color);
-            byte a = temp.A;
             fullscreen_overlay.Fill = new Color(temp.R, temp.G, temp.B);
-            fullscreen_overlay.Alpha = a;
+            fullscreen_overlay.Alpha = temp.A;
         }
 
         private void DoPlayfieldOverlay(string color)
         {
             Color temp = strToColor(color);
-            byte a = temp.A;
             playfield_overlay.Fill = new Color(temp.R, temp.G, temp.B);
-            playfield_overlay.Alpha = a;
+            playfield_overlay.Alpha = temp.A;
         }
 
         /// <summary>
@@ -478,7 +475,7 @@ namespace Hardcore_Sinkopation
             byte r = (byte)Convert.ToInt32(cols[0]);
             byte g = (byte)Convert.ToInt32(cols[1]);
             byte b = (byte)Convert.ToInt32(cols[2]);
-            byte a = (byte)255;
+            byte a = 255;
 
             if (cols.Length >= 4)
                 a = (byte)Convert.ToInt32(cols[3]);

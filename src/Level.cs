@@ -102,12 +102,12 @@ namespace Hardcore_Sinkopation
 
 
             List<string> collect = (from obj in xmldoc.Descendants("Level")
-                 select new string(obj.Element("Collectable").Value.ToCharArray())).ToList();
+                 select obj.Element("Collectable").Value).ToList();
             collectable = collect[0];
 
 
             List<string> obst = (from obj in xmldoc.Descendants("Level")
-                select new string(obj.Element("Obstacle").Value.ToCharArray())).ToList();
+                select obj.Element("Obstacle").Value).ToList();
             obstacle = obst[0];
 
 
@@ -117,7 +117,7 @@ namespace Hardcore_Sinkopation
             // Each child element of a Note becomes a key in its options; type, time, speed and
             // column are required once it has any children.
             List<XElement> list = (from element in xmldoc.Descendants("Note")
-                                     select new XElement(element)).ToList();
+                                     select element).ToList();
 
             List<LevelData> dataList = new List<LevelData>();
             LevelData newLevelData;
@@ -251,14 +251,14 @@ namespace Hardcore_Sinkopation
             {
                 OnCollectableHit(p, (Collectable)obj);
 
-                handcoreSinkGame.fullscreen_flash.Fill = new Color((byte)255, (byte)196, (byte)32);
+                handcoreSinkGame.fullscreen_flash.Fill = new Color(255, 196, 32);
                 handcoreSinkGame.fullscreen_flash.Pulse(12.0f);
             }
             else if(obj.GetType() == typeof(Obstacle))
             {
                 OnObstacleHit(p, (Obstacle)obj);
 
-                handcoreSinkGame.fullscreen_flash.Fill = new Color((byte)255, (byte)0, (byte)0);
+                handcoreSinkGame.fullscreen_flash.Fill = new Color(255, 0, 0);
                 handcoreSinkGame.fullscreen_flash.Pulse(12.0f);
             }
         }

@@ -121,7 +121,7 @@ namespace Hardcore_Sinkopation
         {
             if (direction != 0)
             {
-                elapsed += (int)gameTime.ElapsedGameTime.Milliseconds;
+                elapsed += gameTime.ElapsedGameTime.Milliseconds;
 
                 if (elapsed >= msDelay)
                 {

@@ -103,8 +103,7 @@ namespace Hardcore_Sinkopation
                 }
                 else
                 {
-                    KeyboardState keyState2 = Keyboard.GetState();
-                    if (keyState2.IsKeyDown(Keys.Right) && lastKeyState.IsKeyUp(Keys.Right)
+                    if (keyState.IsKeyDown(Keys.Right) && lastKeyState.IsKeyUp(Keys.Right)
                        && current_track < 5)
                     {
                         waiting_on_key_release = Keys.Right;
