@@ -273,7 +273,7 @@ namespace Hardcore_Sinkopation
         public virtual void OnObstacleHit(Player p, Obstacle o)
         {
             p.speed = 100;
-            p.PlayAnimation(playsound.AUDIO_ENUM_BEAR);
+            p.PlayAnimation(AnimationLength.PLAYERHIT);
         }
         public virtual void OnLastNodeSpawned(int currentScore)
         {

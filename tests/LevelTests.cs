@@ -35,7 +35,7 @@ namespace Hardcore_Sinkopation.Tests
             Assert.Equal(0, p.Score);
             Assert.Equal(100u, p.speed);
             Assert.True(p.isPlaying);
-            Assert.Equal(playsound.AUDIO_ENUM_BEAR, p.loops);
+            Assert.Equal(AnimationLength.PLAYERHIT, p.loops);
 
             sky.OnCollision(p, c);
             sky.OnCollision(p, c);
