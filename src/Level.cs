@@ -60,7 +60,7 @@ namespace Hardcore_Sinkopation
         public const int COLUMNWIDTH = 100;
 
         /// <summary>
-        /// Counts notes still to spawn; when it reaches zero, OnLastNodeSpawned picks the next
+        /// Counts notes still to spawn; when it reaches zero, OnLastNoteSpawned picks the next
         /// stage.
         /// </summary>
         int noteCounter = 0;
@@ -204,7 +204,7 @@ namespace Hardcore_Sinkopation
                     noteCounter--;
                     if(noteCounter <= 0)
                     {
-                        OnLastNodeSpawned(handcoreSinkGame.Player.Score);
+                        OnLastNoteSpawned(handcoreSinkGame.Player.Score);
                     }
 
                     switch(data.Type)
@@ -275,7 +275,7 @@ namespace Hardcore_Sinkopation
             p.speed = 100;
             p.PlayAnimation(AnimationLength.PLAYERHIT);
         }
-        public virtual void OnLastNodeSpawned(int currentScore)
+        public virtual void OnLastNoteSpawned(int currentScore)
         {
 
         }

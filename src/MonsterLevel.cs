@@ -40,7 +40,7 @@ namespace Hardcore_Sinkopation
             p.Score -= CollectScore;
         }
 
-        public override void OnLastNodeSpawned(int currentScore)
+        public override void OnLastNoteSpawned(int currentScore)
         {
             Level newLevel = null;
             // The threshold is inclusive, so a score of exactly 100 advances.

@@ -31,7 +31,7 @@ namespace Hardcore_Sinkopation
             p.Score += CollectScore;
         }
 
-        public override void OnLastNodeSpawned(int currentScore)
+        public override void OnLastNoteSpawned(int currentScore)
         {
             // Loops back to a sky stage built from the tutorial file instead of sky.xml.
             Level newLevel = new SkyLevel(handcoreSinkGame);

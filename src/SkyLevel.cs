@@ -31,7 +31,7 @@ namespace Hardcore_Sinkopation
                 p.Score -= CollectScore;
         }
 
-        public override void OnLastNodeSpawned(int currentScore)
+        public override void OnLastNoteSpawned(int currentScore)
         {
             Level newLevel = null;
             // With 20 points a catch, reaching 300 needs at least 15 more catches than hazard

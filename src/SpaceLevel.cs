@@ -46,7 +46,7 @@ namespace Hardcore_Sinkopation
             }
         }
 
-        public override void OnLastNodeSpawned(int currentScore)
+        public override void OnLastNoteSpawned(int currentScore)
         {
             MonsterLevel newLevel = new MonsterLevel(handcoreSinkGame);
             // Always goes to the monster level, whatever the score.

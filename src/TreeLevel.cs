@@ -26,7 +26,7 @@ namespace Hardcore_Sinkopation
             p.Score += CollectScore;
         }
 
-        public override void OnLastNodeSpawned(int currentScore)
+        public override void OnLastNoteSpawned(int currentScore)
         {
             Level newLevel = new SpaceLevel(handcoreSinkGame);
             newLevel.LoadFromXMLFile(Directory.GetCurrentDirectory()+"//Levels//space.xml");

@@ -24,7 +24,7 @@ namespace Hardcore_Sinkopation.Tests
         [InlineData("Psychedelic", 0, "Sky", "Tutorial")]
         public void LastNoteHandsOverToTheNextLevelFile(string from, int score, string to, string tile)
         {
-            Make(from).OnLastNodeSpawned(score);
+            Make(from).OnLastNoteSpawned(score);
 
             Level next = Field<Level>(game, "currentLevel");
             Assert.Equal(to + "Level", next.GetType().Name);
